@@ -1,0 +1,5 @@
+static class Start
+{
+    [System.STAThread]
+    static void Main() => _SmallBasicProgram._Main();
+}
