@@ -37,14 +37,14 @@ internal sealed class _SmallBasicProgram
 		x = 1.0;
 		while (true)
 		{
-			if (!global::Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((global::Microsoft.SmallBasic.Library.Primitive)(x <= 13.0)))
+			if (!(x <= 13.0))
 			{
 				break;
 			}
 			y = 1.0;
 			while (true)
 			{
-				if (!global::Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((global::Microsoft.SmallBasic.Library.Primitive)(y <= 13.0)))
+				if (!(y <= 13.0))
 				{
 					break;
 				}
@@ -87,7 +87,7 @@ internal sealed class _SmallBasicProgram
 		counter = 1.0;
 		while (true)
 		{
-			if (!global::Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((global::Microsoft.SmallBasic.Library.Primitive)(counter <= his)))
+			if (!(counter <= his))
 			{
 				break;
 			}
@@ -99,14 +99,14 @@ internal sealed class _SmallBasicProgram
 				x = 1.0;
 				while (true)
 				{
-					if (!global::Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((global::Microsoft.SmallBasic.Library.Primitive)(x <= 13.0)))
+					if (!(x <= 13.0))
 					{
 						break;
 					}
 					y = 1.0;
 					while (true)
 					{
-						if (!global::Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((global::Microsoft.SmallBasic.Library.Primitive)(y <= 13.0)))
+						if (!(y <= 13.0))
 						{
 							break;
 						}
@@ -115,20 +115,20 @@ internal sealed class _SmallBasicProgram
 					}
 					x += 1.0;
 				}
-				xposhis = global::Microsoft.SmallBasic.Library.Primitive.SetArrayValue(0.0, xposhis, (global::Microsoft.SmallBasic.Library.Primitive)counter);
-				yposhis = global::Microsoft.SmallBasic.Library.Primitive.SetArrayValue(0.0, yposhis, (global::Microsoft.SmallBasic.Library.Primitive)counter);
-				xpos2his = global::Microsoft.SmallBasic.Library.Primitive.SetArrayValue(0.0, xpos2his, (global::Microsoft.SmallBasic.Library.Primitive)counter);
-				ypos2his = global::Microsoft.SmallBasic.Library.Primitive.SetArrayValue(0.0, ypos2his, (global::Microsoft.SmallBasic.Library.Primitive)counter);
+				xposhis = global::Microsoft.SmallBasic.Library.Primitive.SetArrayValue(0.0, xposhis, counter);
+				yposhis = global::Microsoft.SmallBasic.Library.Primitive.SetArrayValue(0.0, yposhis, counter);
+				xpos2his = global::Microsoft.SmallBasic.Library.Primitive.SetArrayValue(0.0, xpos2his, counter);
+				ypos2his = global::Microsoft.SmallBasic.Library.Primitive.SetArrayValue(0.0, ypos2his, counter);
 				updatehis = 0.0;
 			}
 			counter += 1.0;
 		}
-		if (global::Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((global::Microsoft.SmallBasic.Library.Primitive)(updatehis == 1.0)))
+		if (updatehis == 1.0)
 		{
-			xposhis = global::Microsoft.SmallBasic.Library.Primitive.SetArrayValue(xpos, xposhis, (global::Microsoft.SmallBasic.Library.Primitive)counter);
-			yposhis = global::Microsoft.SmallBasic.Library.Primitive.SetArrayValue(ypos, yposhis, (global::Microsoft.SmallBasic.Library.Primitive)counter);
-			xpos2his = global::Microsoft.SmallBasic.Library.Primitive.SetArrayValue(xpos2, xpos2his, (global::Microsoft.SmallBasic.Library.Primitive)counter);
-			ypos2his = global::Microsoft.SmallBasic.Library.Primitive.SetArrayValue(ypos2, ypos2his, (global::Microsoft.SmallBasic.Library.Primitive)counter);
+			xposhis = global::Microsoft.SmallBasic.Library.Primitive.SetArrayValue(xpos, xposhis, counter);
+			yposhis = global::Microsoft.SmallBasic.Library.Primitive.SetArrayValue(ypos, yposhis, counter);
+			xpos2his = global::Microsoft.SmallBasic.Library.Primitive.SetArrayValue(xpos2, xpos2his, counter);
+			ypos2his = global::Microsoft.SmallBasic.Library.Primitive.SetArrayValue(ypos2, ypos2his, counter);
 		}
 	}
 }
